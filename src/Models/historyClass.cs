@@ -1,0 +1,10 @@
+using System.Web;
+
+namespace melveRex.Models
+{
+    public class historyClass
+    {
+        public ticketReserv ticket;
+        public schedule sch;
+    }
+}
