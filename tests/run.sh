@@ -39,7 +39,7 @@ check "home pages" 'curl -s $site/ | has "<h2>Flight booking" && curl -s $site/H
 
 # Jobs 2, 3: sign up and the user name check
 check "sign up leads to the login page" '[ "$(goes visitor /signUp/onSignUp -d "userId=ann&userPassword=pw1&name=Ann&sex=female&age=30&email=ann@example.com")" = /login/login ]'
-check "signed-up user saved as a user" '[ "$(sqlite3 "$db" "select category from User where userId = \"ann\"")" = user ]'
+check "signed-up user saved as a user" 'sqlite3 "$db" "select userId, category from User" | has "^ann|user$"'
 check "user name check: taken is true, free is false" '[ "$(page visitor "/signUp/CheckUserName?UserName=ann")$(page visitor "/signUp/CheckUserName?UserName=nobody")" = truefalse ]'
 
 # Job 4: log in
