@@ -49,7 +49,7 @@ check "user log-in reaches the profile" '[ "$(login ann ann pw1) $(goes ann /log
 check "admin log-in reaches the admin page" '[ "$(login admin admin admin)" = /login/index2 ] && page admin /login/index2 | has /User/ViewUser'
 
 # Guards, and job 5: sign out
-check "visitor and user are sent from admin pages to login" '[ "$(goes visitor /User/ViewUser)$(goes ann /schedule/viewShedule)" = /login/login/login/login ]'
+check "visitor and user are sent from admin pages to login" '[ "$(goes visitor /User/ViewUser)$(goes ann /schedule/viewShedule)$(goes visitor "/User/searchById?UserName=admin")" = /login/login/login/login/login/login ]'
 check "admin is sent from user pages to login" '[ "$(goes admin /UserProfile/viewProfile)" = /login/login ]'
 login out admin admin > /dev/null
 check "after sign out an admin page redirects to login" '[ "$(goes out /signOut/Index)$(goes out /reservation/ViewReservation)" = /login/login/login/login ]'

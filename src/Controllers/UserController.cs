@@ -84,8 +84,13 @@ namespace melveRex.Controllers
             return View(Lobj);
         }
 
-        public JsonResult searchById()
+        public ActionResult searchById()
         {
+            if (Session["loginType"] == "user" || Session["loginType"] == null)
+            {
+                return Redirect("/login/login");
+
+            }
             string userName = Request["UserName"];
 
                
