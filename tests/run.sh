@@ -87,7 +87,13 @@ check "profile shows the user" 'page ann /UserProfile/viewProfile | has "<td>ann
 printf picture > "$work/me.png"
 ann=$(sqlite3 "$db" "select Id from User where userId = 'ann'")
 goes ann /UserProfile/update -F Id=$ann -F name=Anna -F userPassword=pw9 -F email=anna@example.com -F "picture=@$work/me.png" > /dev/null
-check "edited profile and its picture saved and shown" 'cmp -s "$work/me.png" "$work/site/files/me.png" && page ann /UserProfile/EditProfie | has "value=\"Anna\"" && page ann /UserProfile/viewProfile | has "src=\"/files/me.png\"" && [ "$(login again ann pw9)" = /login/user ]'
+picture() { page $1 /UserProfile/viewProfile | grep -o 'src="/files/[^"]*' | tail -1 | sed 's|src="|'"$work/site"'|'; }
+check "edited profile and its picture saved and shown" 'cmp -s "$work/me.png" "$(picture ann)" && page ann /UserProfile/EditProfie | has "value=\"Anna\"" && [ "$(login again ann pw9)" = /login/user ]'
+goes bob /signUp/onSignUp -d "userId=bob&userPassword=pw4&name=Bob&email=bob@example.com" > /dev/null && login bob bob pw4 > /dev/null
+mkdir "$work/bobs" && printf other > "$work/bobs/me.png"
+goes bob /UserProfile/update -F Id=$(sqlite3 "$db" "select Id from User where userId = 'bob'") -F name=Bob -F userPassword=pw4 -F email=bob@example.com -F "picture=@$work/bobs/me.png" > /dev/null
+check "another user's picture of the same name keeps both" 'cmp -s "$work/me.png" "$(picture ann)" && cmp -s "$work/bobs/me.png" "$(picture bob)"'
+check "profile saved without a new picture keeps the picture" '[ "$(goes ann /UserProfile/update -F Id=$ann -F name=Anne -F userPassword=pw9 -F email=anna@example.com -F "picture=@/dev/null;filename=")" = /UserProfile/EditProfie ] && page ann /UserProfile/viewProfile | has "<td>Anne</td>" && cmp -s "$work/me.png" "$(picture ann)"'
 book ann CMB DXB 2027-01-10 1 economy ann > /dev/null
 check "booked ticket in the user's history" 'page ann /UserProfile/viewHistory | has "<td>CMB</td><td>DXB</td><td>2027-01-10</td><td>09:00</td><td>economy</td><td>1</td><td>100</td>"'
 

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using melveRex.Models;
@@ -41,7 +43,12 @@ namespace melveRex.Controllers
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
-                string fileName = Path.GetFileName(file.FileName);
+                string extension = Path.GetExtension(file.FileName).ToLower();
+                if (!new[] { ".jpg", ".jpeg", ".png", ".gif" }.Contains(extension))
+                {
+                    continue;
+                }
+                string fileName = Guid.NewGuid().ToString("N") + extension;
 
                 file.SaveAs(Server.MapPath("~/files/" + fileName));
 

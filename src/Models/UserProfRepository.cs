@@ -26,7 +26,7 @@ namespace melveRex.Models
                     = entities.Users.First(y => y.Id == s.Id);
                 editeduser.name = s.name;
                 editeduser.userPassword = s.userPassword;
-                editeduser.image = s.image;
+                editeduser.image = s.image ?? editeduser.image;
                 editeduser.email = s.email;
                 entities.SaveChanges();
 
