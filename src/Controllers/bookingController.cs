@@ -47,6 +47,10 @@ namespace melveRex.Controllers
 
         public ActionResult ticket()
         {
+            if (Session["scheduleId"] == null)
+            {
+                return Redirect("/booking/Booking");
+            }
             ticketReserv t = new ticketReserv();
             t.sheduleId = (int)Session["scheduleId"];
             t.quantity = (int)Session["quantity"]; //This is quantity of return table
