@@ -7,69 +7,75 @@ namespace melveRex.Models
     {
         public ticketReserv onBooking(schedule s, string FlighClass)
         {
-            Database1Entities db = new Database1Entities();
-            var shedulList = (from x in db.schedules
-                              join a in db.flights on x.flightNo equals a.Id
-                              where x.isValid == 1 && x.date == s.date && x.sourceAirport == s.sourceAirport && x.destinstionAirport == s.destinstionAirport
-                              select new BookingClass()
-                              {
-                                  ecap = (int)a.economyClassCap,
-                                  firstcap = (int)a.firstClassCap,
-                                  firstfare = (int)x.firstClassFare,
-                                  ecofare = (int)x.economyClassFare,
-                                  sheduleId = (int)x.Id,
-                              }).ToList();
-            int shid = -1;
-            int payment = 0;
-            foreach (BookingClass y in shedulList)
+            using (Database1Entities db = new Database1Entities())
             {
-                int ticketSoldSF = 0;
-                var reservList = db.ticketReservs
-                                  .Where(x => x.sheduleId == y.sheduleId && x.isValid == 1 && x.flightClass == FlighClass)
-                                  .Select(x => x.quantity).ToList();
-
-                foreach (var reserv in reservList)
+                var shedulList = (from x in db.schedules
+                                  join a in db.flights on x.flightNo equals a.Id
+                                  where x.isValid == 1 && x.date == s.date && x.sourceAirport == s.sourceAirport && x.destinstionAirport == s.destinstionAirport
+                                  select new BookingClass()
+                                  {
+                                      ecap = (int)a.economyClassCap,
+                                      firstcap = (int)a.firstClassCap,
+                                      firstfare = (int)x.firstClassFare,
+                                      ecofare = (int)x.economyClassFare,
+                                      sheduleId = (int)x.Id,
+                                  }).ToList();
+                int shid = -1;
+                int payment = 0;
+                foreach (BookingClass y in shedulList)
                 {
-                    ticketSoldSF = ticketSoldSF + (int)reserv;
-                } 
+                    int ticketSoldSF = 0;
+                    var reservList = db.ticketReservs
+                                      .Where(x => x.sheduleId == y.sheduleId && x.isValid == 1 && x.flightClass == FlighClass)
+                                      .Select(x => x.quantity).ToList();
 
-                if (FlighClass == "economy")
-                {
-                    if (ticketSoldSF + s.isValid <= y.ecap)
+                    foreach (var reserv in reservList)
                     {
-                        shid = y.sheduleId;
-                        payment = (int)(s.isValid * y.ecofare);        
-                    }
-                }
-                else
-                {
-                    if (ticketSoldSF + s.isValid <= y.firstcap)
+                        ticketSoldSF = ticketSoldSF + (int)reserv;
+                    } 
+
+                    if (FlighClass == "economy")
                     {
-                        shid = y.sheduleId;
-                        payment = (int)(s.isValid * y.firstfare);
+                        if (ticketSoldSF + s.isValid <= y.ecap)
+                        {
+                            shid = y.sheduleId;
+                            payment = (int)(s.isValid * y.ecofare);        
+                        }
                     }
+                    else
+                    {
+                        if (ticketSoldSF + s.isValid <= y.firstcap)
+                        {
+                            shid = y.sheduleId;
+                            payment = (int)(s.isValid * y.firstfare);
+                        }
+                    }
+
                 }
 
+                ticketReserv t = new ticketReserv();
+                t.sheduleId = shid;
+                t.payment = payment;
+                return t;
             }
-
-            ticketReserv t = new ticketReserv();
-            t.sheduleId = shid;
-            t.payment = payment;
-            return t;
         }
 
         public void ticket(ticketReserv t)
         {
-            Database1Entities db = new Database1Entities();
-            db.ticketReservs.Add(t);
-            db.SaveChanges();
+            using (Database1Entities db = new Database1Entities())
+            {
+                db.ticketReservs.Add(t);
+                db.SaveChanges();
+            }
         }
 
         public schedule sch(int shId)
         {
-            Database1Entities db = new Database1Entities();
-            schedule sc = (from x in db.schedules where x.Id == shId select x).First();
-            return sc;
+            using (Database1Entities db = new Database1Entities())
+            {
+                schedule sc = (from x in db.schedules where x.Id == shId select x).First();
+                return sc;
+            }
         }
 
     }
