@@ -24,7 +24,7 @@ namespace melveRex.Controllers
 
             string fclass = Request["fclass"];
             ticketReserv t = rep.onBooking(s, fclass);
-            if (t.sheduleId == -1 && t.sheduleId != null)
+            if (t.sheduleId == -1)
             {
                 return Redirect("/booking//Booking");
             }

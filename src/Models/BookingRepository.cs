@@ -18,7 +18,7 @@ namespace melveRex.Models
                                       firstcap = (int)a.firstClassCap,
                                       firstfare = (int)x.firstClassFare,
                                       ecofare = (int)x.economyClassFare,
-                                      sheduleId = (int)x.Id,
+                                      sheduleId = x.Id,
                                   }).ToList();
                 int shid = -1;
                 int payment = 0;
