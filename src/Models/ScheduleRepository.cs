@@ -29,8 +29,7 @@ namespace melveRex.Models
         {
             using (Database1Entities db = new Database1Entities())
             {
-                List<schedule> shedulList = new List<schedule>();
-                 shedulList = (from x in db.schedules where x.isValid == 1 select x).ToList();
+                List<schedule> shedulList = (from x in db.schedules where x.isValid == 1 select x).ToList();
                 return shedulList;
             }
         }

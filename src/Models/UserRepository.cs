@@ -13,7 +13,6 @@ namespace melveRex.Models
         {
             using (Database1Entities entities = new Database1Entities())
             {
-                List<User> users = new List<User>();
                 var q = from x in entities.Users
                         select x;
                 return q.ToList();
@@ -38,7 +37,6 @@ namespace melveRex.Models
         {
             using (Database1Entities entities = new Database1Entities())
             {
-                List<User> users = new List<User>();
                 var q = from x in entities.Users
                         select x;
                 return q.ToList();
@@ -97,7 +95,6 @@ namespace melveRex.Models
         {
             using (Database1Entities entities = new Database1Entities())
             {
-               List<User> users = new List<User>();
                 var q = from x in entities.Users
                         select x;
               return q.ToList();
